@@ -1,0 +1,52 @@
+/*
+ * Holds one observation setting in public mutable fields, defaulting to the current time and zero
+ * zone and coordinates, with == comparing values field by field.
+ */
+using System;
+using System.Windows.Forms;
+
+namespace BrareLor
+{
+    public class cLocation
+    {
+        public DateTime pDateObservation = DateTime.Now;
+        public double pZone = 0.0;
+        public double pLongitudeRad = 0.0;
+        public double pLatitudeRad = 0.0;
+        public string pVille = "";
+
+        public override bool Equals(object obj)
+        {
+            return base.Equals(obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        public static bool operator ==(cLocation left, cLocation right)
+        {
+            
+            // DateTime equality compares ticks only, so equal ticks with a different Kind still
+            // match.
+            bool B1 = left.pDateObservation == right.pDateObservation;
+
+            bool B2 = left.pZone == right.pZone;
+            // Coordinates are compared exactly, with no tolerance.
+            bool B3 = left.pLongitudeRad == right.pLongitudeRad;
+            bool B4 = left.pLatitudeRad == right.pLatitudeRad;
+            
+            if (B1 != false && B2 != false && B3 != false && B4 != false )
+                return true;
+
+            return false;
+        }
+
+        public static bool operator !=(cLocation left, cLocation right)
+        {
+            // Negates == so both operators always agree.
+            return !(left == right);
+        }
+    }
+}

@@ -19,11 +19,6 @@ using System.Collections.Generic;
 
 namespace BrareLor
 {
-   /// <summary>
-   /// Both events below pass a photo file name as param.
-   /// </summary>
-   public delegate void DeAfficherInfoObjet(Object sender, String param);
-
    public class MyApercu : UserControl
    {
       #region Variables locales

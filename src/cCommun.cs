@@ -134,5 +134,22 @@ namespace BrareLor
                 mSetReadOnly(c);
             }
         }
+
+        /// <summary>
+        /// Writes the data set to the file and marks it saved; returns whether the save succeeded.
+        /// </summary>
+        public static bool mSaveXml(DataSet ds, string fichier)
+        {
+            try
+            {
+                ds.WriteXml(fichier);
+                ds.AcceptChanges();
+                return true;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
+        }
     }
 }

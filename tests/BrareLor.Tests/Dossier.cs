@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BrareLor.Tests
+{
+    /// <summary>
+    /// Points the program's data folder at a new temporary folder, since the tests' executable is
+    /// the test host; the shipped data files are copied into it.
+    /// </summary>
+    public static class Dossier
+    {
+        public static string mNouveau()
+        {
+            string dossier = Path.Combine(Path.GetTempPath(), "BrareLorTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dossier);
+            string livre = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string fichier in Directory.GetFiles(livre, "*.xml"))
+                File.Copy(fichier, Path.Combine(dossier, Path.GetFileName(fichier)));
+            typeof(cParameters).GetField("_Dossier", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, dossier);
+            return dossier;
+        }
+    }
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using System.Data;
 
@@ -61,7 +62,7 @@ namespace BrareLor
 
             //Déterminer les groupes de numHD en rupture lorsque NumHDDeb diffère du NumHDFin précédent
             
-            for (int i = 0; i < dtDessin.Rows.Count - 1; i++)
+            for (int i = 0; i < dtDessin.Rows.Count; i++)
             {
                 int numHDDeb = Convert.ToInt32(dtDessin.Rows[i]["NumHDDeb"]);
                 int numHDFin = Convert.ToInt32(dtDessin.Rows[i]["NumHDFin"]);
@@ -198,12 +199,12 @@ namespace BrareLor
 
             CultureInfo culture_Us = CultureInfo.CreateSpecificCulture("en-US");
 
-            string fichierConstellation = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Constellation.xml";
-            string fichierEtoile = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Etoile.xml";
-            string fichierLettre = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Lettre.xml";
-            string fichierObjet = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Objet.xml";
-            string fichierTypeObjet = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\TypeObjet.xml";
-            string fichierDessin = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Dessin.xml";
+            string fichierConstellation = Path.Combine(cParameters.pDossierCatalogue, "Constellation.xml");
+            string fichierEtoile = Path.Combine(cParameters.pDossierCatalogue, "Etoile.xml");
+            string fichierLettre = Path.Combine(cParameters.pDossierCatalogue, "Lettre.xml");
+            string fichierObjet = Path.Combine(cParameters.pDossierCatalogue, "Objet.xml");
+            string fichierTypeObjet = Path.Combine(cParameters.pDossierCatalogue, "TypeObjet.xml");
+            string fichierDessin = Path.Combine(cParameters.pDossierCatalogue, "Dessin.xml");
 
             DS = new DataSet();
             DS.ReadXml(fichierConstellation);
@@ -355,7 +356,7 @@ namespace BrareLor
 
             CultureInfo culture_Us = CultureInfo.CreateSpecificCulture("en-US");
 
-            string fichierVille = "D:\\_MesDocs\\Dev\\Astro\\Catalogue\\PsaXml\\Ville.xml";
+            string fichierVille = Path.Combine(cParameters.pDossierCatalogue, "Ville.xml");
 
             DS = new DataSet();
             DS.ReadXml(fichierVille);
@@ -376,6 +377,12 @@ namespace BrareLor
 
                 dsParam.Lieu.Rows.Add(lieuRow);
             }
+
+            // Les huit directions tous les 45 degrés, libellées comme sur la carte du ciel.
+            DataTable dtOrientation = dsParam.Orientation;
+            string[] orientations = { "N", "NE", "E", "SE", "S", "SO", "O", "NO" };
+            for (int i = 0; i < orientations.Length; i++)
+                CreateRowOrientation(ref dtOrientation, cT.Trans(3050 + 10 * i, orientations[i]), 45 * i);
 
 
             dsParam.AcceptChanges();

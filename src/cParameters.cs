@@ -23,6 +23,7 @@ namespace BrareLor
         public static string pFullPathFichierLieu { get { return Path.Combine(_Dossier, pNomFichierLieu); } }
         public static string pFullPathFichierMatos { get { return Path.Combine(_Dossier, "Matos.xml"); } }
         public static string pFullPathFichierParametres { get { return Path.Combine(_Dossier, "Parametres.xml"); } }
+        public static string pDossierCatalogue { get { return Path.Combine(_Dossier, "Catalogue"); } }
         public static string pDossierImages { get { return Path.Combine(_Dossier, cVersion._DossierImages); } }
 
         private static XElement LireParametres()

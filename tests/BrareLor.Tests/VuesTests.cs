@@ -19,8 +19,7 @@ namespace BrareLor.Tests
         /// </summary>
         static DsPlanetarium.ObjetRow Polaire(out cParametreObservation paramObs)
         {
-            cCalc.mInit();
-            cT.Init("Fra");
+            Dossier.mNouveau();
             paramObs = new cParametreObservation();
             paramObs.pLocation.pDateObservation = new DateTime(2026, 12, 18, 22, 0, 0);
             paramObs.pLocation.pLatitudeRad = cCalc.mDegreeToRadian(48.85);

@@ -364,6 +364,7 @@ namespace BrareLor
         {
             _AffichageObjetSeul = true;
             _DvObjet.RowFilter = "IdObjet = " + idObjet.ToString();
+            cCalc.mProjectionPlan(_DvObjet, _AngleOrientationRad);
             DessinerCiel();
         }
 

@@ -43,6 +43,8 @@ namespace BrareLor
             _BindingBarlow = new BindingSource(_DsMatos, "Barlow");
             _BindingCamera = new BindingSource(_DsMatos, "Camera");
             _BindingObjet = new BindingSource(_DsPlanetarium, "Objet");
+            // Les objets viennent du catalogue : la liste n'en crée pas.
+            _BindingObjet.AllowNew = false;
             myListeTelescope.mInit(_BindingTelescope);
             myListeOculaire.mInit(_BindingOculaire);
             myListeBarlow.mInit(_BindingBarlow);

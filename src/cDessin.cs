@@ -28,6 +28,8 @@ namespace BrareLor
          }
         public static void mDessinerCroix(Graphics g, int X, int Y, int rayon, Color color)
         {
+            g.DrawLine(new Pen(color), X - rayon, Y, X + rayon, Y);
+            g.DrawLine(new Pen(color), X, Y - rayon, X, Y + rayon);
         }
       
     }

@@ -83,5 +83,21 @@ namespace BrareLor.Tests
                     if (image.GetPixel(x, y).ToArgb() == Color.Yellow.ToArgb()) jaunes++;
             Assert.True(jaunes > 10);
         }
+
+        [Fact]
+        public void Croix_DessineDeuxBranchesCentrees()
+        {
+            Bitmap image = new Bitmap(11, 11);
+            using (Graphics g = Graphics.FromImage(image))
+                cDessin.mDessinerCroix(g, 5, 5, 3, Color.Red);
+
+            int rouge = Color.Red.ToArgb();
+            Assert.Equal(rouge, image.GetPixel(2, 5).ToArgb());
+            Assert.Equal(rouge, image.GetPixel(8, 5).ToArgb());
+            Assert.Equal(rouge, image.GetPixel(5, 2).ToArgb());
+            Assert.Equal(rouge, image.GetPixel(5, 8).ToArgb());
+            Assert.NotEqual(rouge, image.GetPixel(2, 2).ToArgb());
+            Assert.NotEqual(rouge, image.GetPixel(1, 5).ToArgb());
+        }
     }
 }

@@ -82,10 +82,13 @@ namespace BrareLor
             double dblePupille = 0;
             double dbleChampReel = 0;
             double dbleTempsVisualisation = 0;
-            // One output row per eyepiece; magnification feeds the exit pupil and true field, and
-            // true field feeds viewing time, so this order must hold.
+            // One output row per entered eyepiece; magnification feeds the exit pupil and true
+            // field, and true field feeds viewing time, so this order must hold.
             foreach (DsMatos.OculaireRow item in _DtOculaire.Rows)
             {
+                // An eyepiece with no focal length yet is left out, as a row not yet entered.
+                if (item.Focale == 0)
+                    continue;
                 dbleGrossissement = cCalculs.mGetGrossissementOculaire(rowTelescope.Focale, item.Focale, rowBarlow.Multiplicateur);
                 dblePupille = cCalculs.mGetPupilleSortie(rowTelescope.Diametre, dbleGrossissement);
                 dbleChampReel = cCalculs.mGetChampReelOculaire_deg(item.Champ, dbleGrossissement);

@@ -247,13 +247,13 @@ namespace BrareLor
          if (_BindingTelescope == null || _BindingBarlow == null || _BindingOculaire == null || _BindingCamera == null) return;
 
          // Current is null when a source has no current item; then nothing is recomputed and the
-         // previous fields stay.
+         // previous fields stay. A telescope with no focal length yet is treated the same way.
          DataRowView lRowTelescope = (DataRowView)_BindingTelescope.Current;
          DataRowView lRowBarlow = (DataRowView)_BindingBarlow.Current;
          DataRowView lRowOculaire = (DataRowView)_BindingOculaire.Current;
          DataRowView lRowCamera = (DataRowView)_BindingCamera.Current;
 
-         if (lRowTelescope != null && lRowBarlow != null && lRowOculaire != null && lRowCamera != null)
+         if (lRowTelescope != null && lRowBarlow != null && lRowOculaire != null && lRowCamera != null && (int)lRowTelescope["Focale"] != 0)
          {
             // The views' rows are cast to the typed DsMatos rows the calculations take.
             DsMatos.TelescopeRow lTelescopeRow = (DsMatos.TelescopeRow)lRowTelescope.Row;

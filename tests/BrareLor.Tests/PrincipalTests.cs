@@ -35,6 +35,7 @@ namespace BrareLor.Tests
             matos.ReadXml(cParameters.pFullPathFichierMatos);
             matos.Telescope.Rows.Add("Newton 200/1000", 2, 200, 1000);
             matos.Oculaire.Rows.Add("Plössl 25", 25.0, 52);
+            matos.Camera.Rows.Add("ASI 120", 1, null, 1280, 960, 3.75);
             matos.mSave();
             _Fenetre = new FPrincipal();
             _Fenetre.Show();
@@ -143,6 +144,21 @@ namespace BrareLor.Tests
             Assert.Equal(40, ligne["Grossissement"]);
             Assert.Equal(5.0, ligne["TaillePupille"]);
             Assert.Equal(1.3, ligne["ChampReel"]);
+        }
+
+        [Fact]
+        public void SansFocale_NouveauTelescopeEtListeOculairesNeLevent()
+        {
+            ((DsMatos)Champ(_Fenetre, "_DsMatos")).Oculaire.Rows.Add("Erfle 20");
+            DataTable table = null;
+            QuandOuverte<FListeOculaire>(f => table = (DataTable)((DataGridView)f.Controls.Find("grdCalculOculaire", true).Single()).DataSource);
+
+            // The telescope grid's new row, while the preview shows the camera frame on M31.
+            DataGridView telescopes = Controle<DataGridView>("grdTelescope");
+            telescopes.CurrentCell = telescopes.Rows[telescopes.NewRowIndex].Cells[0];
+            Cliquer("mnuListeOculaires");
+
+            Assert.Equal(new object[] { "Plössl 25" }, table.Rows.Cast<DataRow>().Select(r => r["NomOculaire"]));
         }
 
         [Fact]

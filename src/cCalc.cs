@@ -80,9 +80,9 @@ public static string mHeureDecimalToHHMM(double heureDecimale) {
             double A = (-0.01- Math.Sin(decRad) * Math.Sin(latitudeRad)) / (Math.Cos(decRad) * Math.Cos(latitudeRad));
             double H = Math.Acos(A);
             double R = ADrad - H;       // Angle en radian
-            double S = R + longitudeRad;// correction longitude            
+            double S = R - longitudeRad;// correction longitude            
             double heureSol = S / Math.PI * 12.0;
-            double H1 = heureSol - heureSiderale + zone - 0.5;
+            double H1 = heureSol - heureSiderale + zone;
             if (H1 < 0) H1 += 24;
             if (H1 < 0) H1 += 24;
             if (H1 >= 24) H1 -= 24;
@@ -101,9 +101,9 @@ public static string mHeureDecimalToHHMM(double heureDecimale) {
             // both fall at the transit time instead of NaN.
             if (double.IsNaN(H)) H = 0;
             if (flagCoucher) R = ADrad + H; else R = ADrad - H;// Angle en radian
-            double S = R + longitudeRad; // correction longitude
+            double S = R - longitudeRad; // correction longitude
             double heureSol = S / Math.PI * 12.0;
-            double H1 = heureSol - heureSiderale + zone - 0.5;
+            double H1 = heureSol - heureSiderale + zone;
             // Two additions and two subtractions keep H1 within 0..24 for offsets up to two days
             // either side; a larger offset stays outside that range.
             if (H1 < 0) H1 += 24;

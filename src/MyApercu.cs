@@ -398,7 +398,7 @@ namespace BrareLor
          this.cboTypeVisee.Margin = new System.Windows.Forms.Padding(4);
          this.cboTypeVisee.Name = "cboTypeVisee";
          this.cboTypeVisee.Size = new System.Drawing.Size(132, 24);
-         this.cboTypeVisee.Sorted = true;
+         this.cboTypeVisee.Sorted = false;
          this.cboTypeVisee.TabIndex = 3;
          // 
          // cboPhoto

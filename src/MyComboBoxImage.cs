@@ -31,7 +31,7 @@ namespace BrareLor
             // An index of -1 is the edit or closed portion with no item, so the current Text is
             // drawn, still indented by the image width to line up with the items.
             if (e.Index < 0)
-                e.Graphics.DrawString(this.Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(this.Text, e.Font, brush, e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
             else
             {
                 // An exact type test, so subclasses of ImageComboItem fall through to plain
@@ -43,18 +43,22 @@ namespace BrareLor
                     // the list's colour.
                     Color c = item.ForeColor != Color.FromKnownColor(KnownColor.Transparent) ? item.ForeColor : e.ForeColor;
                     Font f = item.Mark ? new Font(e.Font, FontStyle.Bold) : e.Font;
+                    SolidBrush brush = new SolidBrush(c);
                     // Text is always indented by the image width, with or without an image, so the
                     // labels line up in a column.
                     if (item.ImageIndex != -1)
                     {
                         this.ImageList.Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top, item.ImageIndex);
-                        e.Graphics.DrawString(item.Text, f, new SolidBrush(c), e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
+                        e.Graphics.DrawString(item.Text, f, brush, e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
                     }
                     else
-                        e.Graphics.DrawString(item.Text, f, new SolidBrush(c), e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
+                        e.Graphics.DrawString(item.Text, f, brush, e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
+                    // The brush and the bold font made here are released; the list's font is not.
+                    brush.Dispose();
+                    if (item.Mark) f.Dispose();
                 }
                 else
-                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
+                    using (SolidBrush brush = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, brush, e.Bounds.Left + _ImageList.ImageSize.Width, e.Bounds.Top);
             }
 
             base.OnDrawItem(e);

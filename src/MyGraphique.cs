@@ -40,6 +40,8 @@ namespace BrareLor
             {
                 components.Dispose();
             }
+            if (disposing && _BmpInterne != null) _BmpInterne.Dispose();
+            if (disposing && _FontLegend != null) _FontLegend.Dispose();
             base.Dispose(disposing);
         }
 
@@ -120,7 +122,9 @@ namespace BrareLor
             // _ValX.
             Point[] a = new Point[_ValX.Length];
 
-            // A new bitmap is built on each redraw and each resize, at the control's current size.
+            // A new bitmap is built on each redraw and each resize, at the control's current size;
+            // the previous one is released.
+            if (_BmpInterne != null) _BmpInterne.Dispose();
             _BmpInterne = new Bitmap(Width, Height);
 
             using (Graphics g = Graphics.FromImage(_BmpInterne))
@@ -152,22 +156,25 @@ namespace BrareLor
                 {
                     a[cpt].X = ptOrigine.X + (int)(_ValX[cpt] * rapportAbsisse);
                     a[cpt].Y = ptOrigine.Y - (int)(_ValY[cpt] * rapportOrdonnee);
-                    g.FillEllipse(new SolidBrush(Color.Red), a[cpt].X - 3, a[cpt].Y - 3, 6, 6);
+                    g.FillEllipse(Brushes.Red, a[cpt].X - 3, a[cpt].Y - 3, 6, 6);
                 }
                 // The curve is drawn before the margins are painted over, so anything past the
                 // axes is hidden.
-                g.DrawLines(new Pen(Color.Blue), a);
+                g.DrawLines(Pens.Blue, a);
 
-                g.FillRectangle(new SolidBrush(BackColor), 0, ptOrigine.Y, Width, Height);
-                g.FillRectangle(new SolidBrush(BackColor), 0, 0, ptOrigine.X, Height);
-                g.DrawLine(new Pen(Color.Black, 1), ptOrigine, ptLargeur);
-                g.DrawLine(new Pen(Color.Black, 1), ptOrigine, ptHauteur);
+                using (SolidBrush fond = new SolidBrush(BackColor))
+                {
+                    g.FillRectangle(fond, 0, ptOrigine.Y, Width, Height);
+                    g.FillRectangle(fond, 0, 0, ptOrigine.X, Height);
+                }
+                g.DrawLine(Pens.Black, ptOrigine, ptLargeur);
+                g.DrawLine(Pens.Black, ptOrigine, ptHauteur);
 
                 for (int cpt = 0; cpt < _LibOrdonnee.Length; cpt++)
                 {
                     left = ptOrigine.X;
                     top = (int)(ptOrigine.Y - (cpt * hauteurOrdonnee));
-                    g.DrawLine(new Pen(Color.Black, 1), left, top, left - 4, top);
+                    g.DrawLine(Pens.Black, left, top, left - 4, top);
 
                     left = _TailleBordure;
                     // Shifting up by half the font height centres the label on its tick.
@@ -179,13 +186,14 @@ namespace BrareLor
                 {
                     left = (ptOrigine.X + (int)(cpt * largeurAbscisse));
                     top = (ptOrigine.Y);
-                    g.DrawLine(new Pen(Color.Black, 1), left, top, left, top + 4);
+                    g.DrawLine(Pens.Black, left, top, left, top + 4);
                 }
 
                 // Rotating −90° about the bitmap centre makes the x labels read bottom-to-top.
                 System.Drawing.Drawing2D.Matrix mx = new System.Drawing.Drawing2D.Matrix();
                 mx.RotateAt(-90, new PointF(_BmpInterne.Width / 2, _BmpInterne.Height / 2));
                 g.Transform = mx;
+                mx.Dispose();
                 // Offset that maps unrotated coordinates into the rotated frame. It depends on the
                 // difference between width and height.
                 int dec =  (Width - Height) / 2;
@@ -223,13 +231,17 @@ namespace BrareLor
         }
 
         /// <summary>
-        /// The labels are measured again first, because the margins depend on them. _ValX and the
-        /// maxima keep their previous values.
+        /// The labels are measured again first, because the margins depend on them. _ValX takes
+        /// one step per value, so the last value lands on the right edge; the ordinate maximum
+        /// keeps its previous value.
         /// </summary>
         public void mDisplay(string[] libAbscisse ,double[] valY)
         {
             _LibAbscisse = libAbscisse;
             _ValY = valY;
+            _ValX = new double[valY.Length];
+            for (int cpt = 0; cpt < valY.Length; cpt++) _ValX[cpt] = cpt;
+            _ValMaxAbscisse = valY.Length - 1;
             CalculerTailleLibelle();
             DessinerGraphique();
         }

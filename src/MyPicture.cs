@@ -283,12 +283,16 @@ namespace BrareLor
 
       public void mDisplay()
       {
-         // No photo loaded: nothing is rebuilt.
-         if (_BmpOriginal == null) return;
+         // No photo loaded, or a picture box shrunk to nothing (the window minimised): nothing is
+         // rebuilt.
+         if (_BmpOriginal == null || picBox.Width <= 0 || picBox.Height <= 0) return;
 
          this.CalculGraphique(_BmpOriginal.Size, _ChampDegreBmp, _ChampDegreVisee, out _RectangleImage, out _RectangleVisee);
 
-         // A new buffer at picBox's size on each call, which is the size Paint relies on.
+         // A new buffer at picBox's size on each call, which is the size Paint relies on; the
+         // previous buffer and background are released.
+         if (_BmpInterne != null) _BmpInterne.Dispose();
+         if (_BmpFond != null) _BmpFond.Dispose();
          _BmpInterne = new Bitmap(picBox.Width, picBox.Height);
 
          using (Graphics lG = Graphics.FromImage(_BmpInterne))
@@ -343,6 +347,11 @@ namespace BrareLor
          if (disposing && (components != null))
          {
             components.Dispose();
+         }
+         if (disposing)
+         {
+            mClearPicture();
+            _PenVisee.Dispose();
          }
          base.Dispose(disposing);
       }

@@ -127,7 +127,7 @@ namespace BrareLor
 
         private void DessinerObjets(Graphics g)
         {
-            Pen myPen = new Pen(Color.Yellow);
+            Pen myPen = Pens.Yellow;
 
             foreach (DataRowView drv in _DvObjet)
             {
@@ -140,9 +140,9 @@ namespace BrareLor
                 {
                     if (!_AffichageNomConstellation)
                     {
-                        // The label width is measured with the control font but drawn with the
-                        // smaller name font, so the centring is slightly off.
-                        SizeF szF = g.MeasureString(row.LibObjet, this.Font);
+                        // The label is measured with the smaller name font it is drawn with, so it
+                        // is centred under the object.
+                        SizeF szF = g.MeasureString(row.LibObjet, _FontNomObjet);
                         g.DrawString(row.LibObjet, _FontNomObjet, Brushes.Yellow, (float)(ptC.X + 1 - szF.Width / 2), (float)(ptC.Y + 8));
                     }
                     cDessin.mDessinerRond(g, ptC.X, ptC.Y, 5, myPen.Color);
@@ -205,7 +205,7 @@ namespace BrareLor
                     {
                         Point ptC0 = GetCoordonnees(row0.X, row0.Y);
                         Point ptC1 = GetCoordonnees(row1.X, row1.Y);
-                        g.DrawLine(new Pen(Color.Blue), ptC0, ptC1);
+                        g.DrawLine(Pens.Blue, ptC0, ptC1);
                     }
                 }
             }
@@ -228,9 +228,11 @@ namespace BrareLor
             cCalc.mProjectionPlan(0, -ax, out dx, out dy, 0);
             Point pt1 = GetCoordonnees(dx, dy);
             Point ptC = new Point(_CentreImage.X, _CentreImage.Y);
-            Pen myPen = new Pen(Color.FromArgb(55, 55, 55));
-            g.DrawLine(myPen, pt0, ptC);
-            g.DrawLine(myPen, pt1, ptC);
+            using (Pen myPen = new Pen(Color.FromArgb(55, 55, 55)))
+            {
+                g.DrawLine(myPen, pt0, ptC);
+                g.DrawLine(myPen, pt1, ptC);
+            }
         }
 
         private void DessinerInfosObjet(Graphics g)
@@ -296,7 +298,9 @@ namespace BrareLor
         private void DessinerCiel()
         {
             // A new bitmap is built on every redraw at the current size, and the Paint handler
-            // copies from it, so the projection below must use the centre and zoom set here.
+            // copies from it, so the projection below must use the centre and zoom set here. The
+            // previous bitmap is released.
+            if (_BmpInterne != null) _BmpInterne.Dispose();
             _BmpInterne = new Bitmap(picCiel.Width, picCiel.Height);
             _CentreImage = new Point(picCiel.Width / 2, picCiel.Height / 2);
             // The sky disc radius is 46% of the shorter side, so the horizon circle and the
@@ -376,7 +380,8 @@ namespace BrareLor
         {
             _ParamObs = new cParametreObservation();
             // The name font is one point smaller than the control font. A control font of 1 point
-            // or less would make this size invalid.
+            // or less would make this size invalid. The font of the previous call is released.
+            if (_FontNomObjet != null) _FontNomObjet.Dispose();
             _FontNomObjet = new Font(this.Font.FontFamily, this.Font.Size - 1);
 
             DataTable dtOrient = CreateTablePointCardinaux();
@@ -418,6 +423,8 @@ namespace BrareLor
             {
                 components.Dispose();
             }
+            if (disposing && _BmpInterne != null) _BmpInterne.Dispose();
+            if (disposing && _FontNomObjet != null) _FontNomObjet.Dispose();
             base.Dispose(disposing);
         }
 

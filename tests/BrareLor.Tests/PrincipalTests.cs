@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -225,6 +226,15 @@ namespace BrareLor.Tests
             Controle<TabControl>("tabPrincipal").SelectedTab = Controle<TabPage>("tabApercu");
             Controle<Button>("btnInfo").PerformClick();
             Assert.StartsWith("NGC 7000", fiche);
+
+            // Windows shrinks the photo's box to nothing while the window is minimised (Mono keeps
+            // a minimum size), then gives it its size back.
+            MyPicture image = Controle<MyPicture>("myPicture1");
+            Control boite = image.Controls[0];
+            boite.Dock = DockStyle.None;
+            boite.Size = Size.Empty;
+            boite.Dock = DockStyle.Fill;
+            Assert.Equal(boite.Size, ((Bitmap)Champ(image, "_BmpInterne")).Size);
         }
 
         [Fact]

@@ -59,6 +59,10 @@ namespace BrareLor.Tests
             Assert.Equal(12, ((string[])Champ(courbes[1], "_LibAbscisse")).Length);
             foreach (MyGraphique courbe in courbes)
                 Assert.All((double[])Champ(courbe, "_ValY"), h => Assert.InRange(h, 47.5, 50.5));
+
+            // A series of another length than twelve: thirteen hours, 18 h to 06 h.
+            courbes[0].mDisplay(Enumerable.Range(0, 13).Select(h => h.ToString()).ToArray(), new double[13]);
+            Assert.Equal(13, ((double[])Champ(courbes[0], "_ValX")).Length);
         }
 
         [Fact]

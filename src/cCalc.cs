@@ -125,7 +125,7 @@ public static string mHeureDecimalToHHMM(double heureDecimale) {
             double r= 0;
             if (lever > coucher) coucher += 24;
             r= (lever + coucher) / 2;
-            if (r > 24) r -= 24;
+            if (r >= 24) r -= 24;
             return r;
         }
         /// <summary>  Calcule la date julienne</summary>
@@ -200,9 +200,9 @@ public static double mHeureSiderale(double JJ) {
         }
 
         public static void mProjectionPlanRad(double hauRad, double azRad, out double X, out double Y) {
-            double R = -(-2.0 / Math.PI * azRad + 1);
-            X = R * Math.Sin(hauRad); // Coordonnées projection plane X
-            Y = R * Math.Cos(hauRad); // Coordonnées projection plane Y        
+            double R = -(-2.0 / Math.PI * hauRad + 1);
+            X = R * Math.Sin(azRad); // Coordonnées projection plane X
+            Y = R * Math.Cos(azRad); // Coordonnées projection plane Y        
         }
         
         public static void mProjectionPlan(DataView dvObjetCeleste, double angleOrientation) {

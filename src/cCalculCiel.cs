@@ -125,17 +125,17 @@ namespace BrareLor
        ****************************************/
         public static string mGetFiltreObjet(cParametreObservation paramObs)
         {
-            // Invariant culture formatting keeps a dot as the decimal mark, as DataView filter
-            // syntax requires; the magnitude and size values above go through the current culture.
+            // en-US formatting keeps a dot as the decimal mark, as DataView filter syntax requires,
+            // for the magnitude, size and azimuth values alike.
             CultureInfo cultureUs = CultureInfo.CreateSpecificCulture("en-US");
             double azMin = 0;
             double azMax = 0;
             GetAzimutVisible(paramObs.pAngleOrientationRad, paramObs.pAngleVisionRad, out azMin, out azMax);
             string filtre = "";
             filtre = "HauteurRad > 0";
-            filtre += " AND Magnitude <= " + paramObs.pMagnitudeObjet;
-            filtre += " AND MagnitudeSurface <= " + paramObs.pMagnitudeSurfObjet;
-            filtre += " AND DimMin >= " + paramObs.pTailleMinObjet + " AND DimMax >= " + paramObs.pTailleMinObjet;
+            filtre += " AND Magnitude <= " + paramObs.pMagnitudeObjet.ToString(cultureUs);
+            filtre += " AND MagnitudeSurface <= " + paramObs.pMagnitudeSurfObjet.ToString(cultureUs);
+            filtre += " AND DimMin >= " + paramObs.pTailleMinObjet.ToString(cultureUs) + " AND DimMax >= " + paramObs.pTailleMinObjet.ToString(cultureUs);
             if (paramObs.pPhotoObjet)
                 filtre += " AND FichierPhoto is not null";
             //---------------------

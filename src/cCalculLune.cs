@@ -681,6 +681,9 @@ namespace BrareLor
             // converted from arcseconds (÷3600 gives degrees, ÷fr gives radians), plus nutation in
             // longitude. Example: sLong = 22639.55″ adds about 6.289°.
             double LongLune = Lm + sLong / 3600 / fr + dPsi * Sa;
+            // Brought into 0 to 2π: Lm is negative before 2000, and the series can carry the sum
+            // past a whole turn.
+            LongLune = LongLune - d2rad * Math.Floor(LongLune / d2rad);
 
             // Display only; the radian value LongLune is what the later steps use.
             double longDeg = LongLune * fr;
@@ -978,7 +981,7 @@ namespace BrareLor
             lune.pDistanceTerreLuneKMS = Math.Truncate(distance * 1000 + 0.5) / 1000 + " kms";
 
             // Parallaxe horizontale
-            double parallaxe = Math.Sin(6378.136 / distance) * fr * 3600;
+            double parallaxe = Math.Asin(6378.136 / distance) * fr * 3600;
             // Rounds the parallax to 0.001″ for display.
             parallaxe = Math.Truncate(parallaxe * 1000 + 0.5) / 1000;
             // Whole arcminutes. Example: for a distance of 385000 km, 6378.136/385000 = 0.016567
@@ -1044,7 +1047,7 @@ namespace BrareLor
             // Phase angle in degrees: 180° minus the elongation, with a small correction that
             // depends on the lunar and solar anomalies. Example: at 90° elongation with both sines
             // zero, the phase angle is 180 - 90 - 0.1468 = 89.853°.
-            double phase = 180 - elong * fr - 0.1468 * Math.Sin(elong) * ((1 - 0.0549 * Math.Sin(Ms)) /
+            double phase = 180 - elong * fr - 0.1468 * Math.Sin(elong) * ((1 - 0.0549 * Math.Sin(Mm)) /
                         (1 - 0.0167 * Math.Sin(G)));
             // Converted to radians for Math.Cos below.
             phase = phase / fr;

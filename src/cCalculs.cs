@@ -134,8 +134,9 @@ namespace BrareLor
         {
             double retour = 0;
 
-            // At 4 seconds per degree of sky drift, a 1.25° field is crossed in 5 seconds.
-            retour = (champReelOculaire_deg * 4);
+            // At 4 minutes (240 seconds) per degree of sky drift, a 1.25° field is crossed in 300
+            // seconds.
+            retour = (champReelOculaire_deg * 240);
 
             return retour;
         }

@@ -152,7 +152,8 @@ namespace BrareLor
 
                 foreach (DsPlanetarium.SegmentDessinRow segmentDessinRow in dsPlanetarium.SegmentDessin.Rows) 
                 {
-                    if (segmentDessinRow.IdConstellation == constellationRow.IdConstellation)
+                    // A segment added without a constellation (DBNull) belongs to none.
+                    if (segmentDessinRow["IdConstellation"].Equals(constellationRow.IdConstellation))
                     {
                         DsPlanetarium.EtoileRow etoileRow = dsPlanetarium.Etoile.FindByNumHD(segmentDessinRow.NumHD);
                         

@@ -17,17 +17,20 @@ namespace BrareLor
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            // The same fields as ==, so collections agree with it.
+            return this == (obj as cLocation);
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return pDateObservation.GetHashCode() ^ pZone.GetHashCode() ^ pLongitudeRad.GetHashCode() ^ pLatitudeRad.GetHashCode();
         }
 
         public static bool operator ==(cLocation left, cLocation right)
         {
-            
+            // Null equals only null, and no field of a null operand is read.
+            if (ReferenceEquals(left, right)) return true;
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null)) return false;
             // DateTime equality compares ticks only, so equal ticks with a different Kind still
             // match.
             bool B1 = left.pDateObservation == right.pDateObservation;

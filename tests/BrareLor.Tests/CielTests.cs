@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Data;
+using System.Threading;
 using Xunit;
 
 namespace BrareLor.Tests
@@ -37,6 +39,62 @@ namespace BrareLor.Tests
             Assert.True(M42AuCap(lever.AddMinutes(5)).HauteurDeg > -0.6);
             Assert.True(M42AuCap(coucher.AddMinutes(-5)).HauteurDeg > -0.6);
             Assert.True(M42AuCap(coucher.AddMinutes(5)).HauteurDeg < -0.6);
+        }
+
+        [Fact]
+        public void FiltreObjet_DecimalesEnCultureFrancaise()
+        {
+            Dossier.mNouveau();
+            CultureInfo avant = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                DataTable objets = M42AuCap(new DateTime(2026, 12, 18, 21, 30, 0)).Table;
+                cParametreObservation paramObs = new cParametreObservation();
+                paramObs.pMagnitudeObjet = 4.2;
+
+                DataView vue = new DataView(objets, cCalculCiel.mGetFiltreObjet(paramObs), "", DataViewRowState.CurrentRows);
+
+                // M42 (4.0) passes, M41 (4.5) does not.
+                Assert.Contains(vue.Cast<DataRowView>(), o => ((string)o["LibObjet"]).StartsWith("M42"));
+                Assert.DoesNotContain(vue.Cast<DataRowView>(), o => (string)o["LibObjet"] == "M41");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = avant;
+            }
+        }
+
+        [Fact]
+        public void Lune_LongitudeEntre0Et360AvantLAn2000()
+        {
+            cLune lune;
+            cCalculLune.mCalculer(new DateTime(1999, 6, 15, 22, 0, 0), out lune);
+
+            string degres = lune.pLongitudeDMS.Substring("Longitude = ".Length).Split('°')[0];
+            Assert.InRange(int.Parse(degres), 0, 359);
+        }
+
+        [Fact]
+        public void ProjectionPlanRad_RayonDeLaHauteurAngleDeLAzimut()
+        {
+            double x, y, x1, y1;
+            cCalc.mProjectionPlanRad(0.3, 1.2, out x, out y);
+            cCalc.mProjectionPlanRad1(0.3, 1.2, out x1, out y1);
+
+            Assert.Equal(x1, x);
+            Assert.Equal(y1, y);
+        }
+
+        [Fact]
+        public void Location_ComparaisonAvecNull()
+        {
+            cLocation lieu = new cLocation();
+            cLocation aucun = null;
+
+            Assert.True(lieu != null);
+            Assert.False(null == lieu);
+            Assert.True(aucun == null);
         }
     }
 }

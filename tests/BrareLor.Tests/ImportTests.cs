@@ -1,5 +1,7 @@
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace BrareLor.Tests
@@ -40,6 +42,25 @@ namespace BrareLor.Tests
             Assert.Equal(-33.8688, sydney.Latitude);
             Assert.Equal(new[] { "N", "NE", "E", "SE", "S", "SO", "O", "NO" }, lieux.Orientation.Select(o => o.Orientation));
             Assert.Equal("S", lieux.Orientation.FindByAngleDeg(180).Orientation);
+        }
+
+        [Fact]
+        public void Import_SegmentDontLaPremiereEtoileNAPasDeConstellation()
+        {
+            string dossier = Dossier.mNouveau();
+            string etoiles = Path.Combine(dossier, "Catalogue", "Etoile.xml");
+            // Alpheratz, first star of Andromeda's figure, without its constellation.
+            File.WriteAllText(etoiles, File.ReadAllText(etoiles).Replace("<NumHR>15</NumHR>\n    <AbrevLettre>alp</AbrevLettre>\n    <NumLettre></NumLettre>\n    <IdConstellation>1</IdConstellation>", "<NumHR>15</NumHR>\n    <AbrevLettre>alp</AbrevLettre>\n    <NumLettre></NumLettre>"));
+            // The import's message on that star.
+            PrincipalTests.QuandOuverte<Form>(f => { });
+
+            cImportCatalog.mImporterCatalogues();
+
+            DsPlanetarium ciel = new DsPlanetarium();
+            ciel.ReadXml(cParameters.pFullPathFichierPlanetarium);
+            Assert.True(ciel.SegmentDessin.First().IsNull("IdConstellation"));
+            DsPlanetarium.ConstellationRow andromede = ciel.Constellation.Single(c => c.Const == "And");
+            Assert.NotEqual(0, andromede.ADCentreRad);
         }
     }
 }

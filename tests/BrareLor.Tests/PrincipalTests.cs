@@ -68,7 +68,7 @@ namespace BrareLor.Tests
         /// Runs the action on the next window of that type to open (a modal one, while the click
         /// that opens it is still running), then closes it.
         /// </summary>
-        static void QuandOuverte<T>(Action<T> action, Func<T, bool> laquelle = null) where T : Form
+        internal static void QuandOuverte<T>(Action<T> action, Func<T, bool> laquelle = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -145,6 +145,8 @@ namespace BrareLor.Tests
             Assert.Equal(40, ligne["Grossissement"]);
             Assert.Equal(5.0, ligne["TaillePupille"]);
             Assert.Equal(1.3, ligne["ChampReel"]);
+            // The sky drifts by a degree in 4 minutes.
+            Assert.Equal(312.0, ligne["TempsVisualisation"]);
         }
 
         [Fact]

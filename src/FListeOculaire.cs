@@ -72,9 +72,12 @@ namespace BrareLor
             dtCalculOculaire.Rows.Clear();
             DataRowView datarowViewTelescope = (DataRowView)_BindingTelescope.Current;
             DataRowView datarowViewBarlow = (DataRowView)_BindingBarlow.Current;
-            // SuspendLayout is left unmatched when this early return is taken.
+            // Layout resumes on this early return too.
             if (datarowViewTelescope == null || datarowViewBarlow==null)
+            {
+                grdCalculOculaire.ResumeLayout();
                 return;
+            }
             DsMatos.TelescopeRow rowTelescope = (DsMatos.TelescopeRow)datarowViewTelescope.Row;
             DsMatos.BarlowRow rowBarlow = (DsMatos.BarlowRow)datarowViewBarlow.Row;
             DataRow dr = null;
@@ -139,12 +142,14 @@ namespace BrareLor
             // Filled before binding so the grid receives complete rows on first display.
             CalculGrilleOculaire(ref _DtCalculOculaire);
             grdCalculOculaire.DataSource = _DtCalculOculaire;
-            // Handlers are added to bindings owned by the caller and are never removed here, so
-            // they keep firing after the dialog closes.
+            // Handlers are added to bindings owned by the caller while the dialog is shown, and
+            // removed once it is closed.
             bindingTelescope.CurrentItemChanged += new EventHandler(binding_CurrentItemChanged);
             bindingBarlow.CurrentItemChanged += new EventHandler(binding_CurrentItemChanged);
             // Modal display; this call returns only when the window is closed.
             base.ShowDialog();
+            bindingTelescope.CurrentItemChanged -= new EventHandler(binding_CurrentItemChanged);
+            bindingBarlow.CurrentItemChanged -= new EventHandler(binding_CurrentItemChanged);
         }
 
 

@@ -192,8 +192,9 @@ namespace BrareLor
            
             String ville= cParameters.mGetParameter("VilleObservation", "").ToString();
             Int32 nIndex = cboLieu.FindStringExact(ville);
-            // If the saved place is missing or was never set, the first place is used.
-            if (nIndex == -1) nIndex = 0;
+            // If the saved place is missing or was never set, the first place is used; with no place
+            // at all, none is selected.
+            if (nIndex == -1 && cboLieu.Items.Count > 0) nIndex = 0;
             cboLieu.SelectedIndex = nIndex;
 
 
@@ -362,6 +363,7 @@ namespace BrareLor
             grdLieu.RowTemplate.Height = 24;
             grdLieu.Size = new System.Drawing.Size(517, 307);
             grdLieu.TabIndex = 6;
+            grdLieu.DataError += new DataGridViewDataErrorEventHandler(this.DataGridView_DataError);
             // 
             // tabControl1
             // 

@@ -195,8 +195,8 @@ namespace BrareLor
 
         private void mnuListeOculaires_Click(object sender, EventArgs e)
         {
-            // Pas de Dispose : la fenêtre reste abonnée aux sources du télescope et de la Barlow.
-            new FListeOculaire().mDisplay(_DsMatos.Oculaire, _BindingTelescope, _BindingBarlow);
+            using (FListeOculaire fListeOculaire = new FListeOculaire())
+                fListeOculaire.mDisplay(_DsMatos.Oculaire, _BindingTelescope, _BindingBarlow);
         }
 
         private void mnuEphemerides_Click(object sender, EventArgs e)

@@ -131,6 +131,17 @@ namespace BrareLor.Tests
             Assert.Equal(10, paramObs.pLocation.pZone);
             // From Sydney, M81 never rises: the object list drops it.
             Assert.DoesNotContain(BindingObjet.Cast<DataRowView>(), o => (string)o["FichierPhoto"] == "M81.jpg");
+
+            // Every place deleted and saved (saving from the dialog fails under Mono, see the
+            // README), then the dialog opened again: no place is selected.
+            DsParam lieux = (DsParam)Champ(_Fenetre, "_DsParam");
+            foreach (DataRow lieu in lieux.Lieu.Rows.Cast<DataRow>().ToArray())
+                lieu.Delete();
+            lieux.mSave();
+            int choisi = 0;
+            QuandOuverte<FObservatoire>(f => choisi = ((ComboBox)f.Controls.Find("cboLieu", true).Single()).SelectedIndex);
+            Cliquer("mnuObservatoire");
+            Assert.Equal(-1, choisi);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace BrareLor
         /// Asks about unsaved place edits only when OK was not used. Cancel keeps the dialog open;
         /// No discards the edits to the place table.
         /// </summary>
-        private void FParametre_FormClosing(object sender, FormClosingEventArgs e)
+        private void FObservatoire_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!_Modif)
             {
@@ -564,7 +564,7 @@ namespace BrareLor
             this.StartPosition = FormStartPosition.CenterParent;
             this.Tag = "1680";
             this.Text = "Observatoire";
-            this.FormClosing += new FormClosingEventHandler(this.FParametre_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.FObservatoire_FormClosing);
             this.Shown += new EventHandler(FObservatoire_Shown);
             ((System.ComponentModel.ISupportInitialize)grdLieu).EndInit();
             tabControl1.ResumeLayout(false);

@@ -18,7 +18,7 @@ namespace BrareLor
         {
             // The dropdown's choices come from the "Coulant" table of the same dataset the rows
             // belong to.
-            var cboCoulant = new System.Windows.Forms.BindingSource(oDsMatos, "Coulant");
+            var bindingCoulant = new System.Windows.Forms.BindingSource(oDsMatos, "Coulant");
             // Without this, binding the source would add an extra column for every data column
             // next to the ones added here.
             grdOculaire.AutoGenerateColumns = false;
@@ -29,7 +29,7 @@ namespace BrareLor
             grdOculaire.Columns.Add(cCommun.mCreerColonne("Poids", cT.Trans(1290, "Poids (g)"), 100, DataGridViewContentAlignment.MiddleRight));
             grdOculaire.Columns.Add(cCommun.mCreerColonne("ReliefOeuil", cT.Trans(1300, "Relief (mm)"), 100, DataGridViewContentAlignment.MiddleRight));
             grdOculaire.Columns.Add(cCommun.mCreerColonne("FormuleOptique", cT.Trans(1310, "Formule optique"), 140, DataGridViewContentAlignment.MiddleLeft));
-            grdOculaire.Columns.Add(cCommun.mCreerColonneCombo(cboCoulant, "IdCoulant", "LibCoulant", "IdCoulant", cT.Trans(1320, "Coulant (mm)"), 100, DataGridViewContentAlignment.MiddleRight));
+            grdOculaire.Columns.Add(cCommun.mCreerColonneCombo(bindingCoulant, "IdCoulant", "LibCoulant", "IdCoulant", cT.Trans(1320, "Coulant (mm)"), 100, DataGridViewContentAlignment.MiddleRight));
             grdOculaire.Columns.Add(cCommun.mCreerColonne("Prix", cT.Trans(1330, "Prix"), 100, DataGridViewContentAlignment.MiddleRight));
             grdOculaire.Columns.Add(cCommun.mCreerColonne("Commentaire", cT.Trans(1340, "Commentaire"), 200, DataGridViewContentAlignment.MiddleLeft));
         }

@@ -15,11 +15,11 @@ namespace BrareLor
       InitializeComponent() ;
     }
 
-    private void CreerColonnes(DsMatos pDsMatos)
+    private void CreerColonnes(DsMatos dsMatos)
     {
       // The type drop-down takes its choices from the TypeTelescope table of the same dataset that
       // holds the telescope rows.
-      BindingSource lBindingTypeTelescope = new BindingSource(pDsMatos, "TypeTelescope") ;
+      BindingSource lBindingTypeTelescope = new BindingSource(dsMatos, "TypeTelescope") ;
       //
       grdTelescope.AutoGenerateColumns = false ;
       //
@@ -33,14 +33,14 @@ namespace BrareLor
       grdTelescope.Columns.Add(cCommun.mCreerColonne("Commentaire", cT.Trans(1340, "Commentaire"), 220, DataGridViewContentAlignment.MiddleLeft)) ;
     }
 
-    public void mInit(BindingSource pBindingTelescope)
+    public void mInit(BindingSource bindingTelescope)
     {
       // The cast throws InvalidCastException unless the binding source's DataSource is a DsMatos.
-      DsMatos lDsMatos = (DsMatos)pBindingTelescope.DataSource ;
+      DsMatos lDsMatos = (DsMatos)bindingTelescope.DataSource ;
       // The columns are built before binding, so the grid shows only these eight. Each call adds
       // them again, so mInit should run only once.
       CreerColonnes(lDsMatos) ;
-      grdTelescope.DataSource = pBindingTelescope ;
+      grdTelescope.DataSource = bindingTelescope ;
     }
 
     public void mClose() { }

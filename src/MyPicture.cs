@@ -152,7 +152,7 @@ namespace BrareLor
          Size lTailleFinale = new Size();
          Size lTailleGlobale = new Size();
          Point lEmplacementImg = new Point();
-         Point lEmplacementViseeX = new Point();
+         Point lEmplacementVisee = new Point();
 
          Size lSizeMoinsCadre = (Size)this.Size;
 
@@ -185,11 +185,11 @@ namespace BrareLor
          lEmplacementImg.X = (lSizeMoinsCadre.Width - tailleImage.Width) / 2;
          lEmplacementImg.Y = (lSizeMoinsCadre.Height - tailleImage.Height) / 2;
 
-         lEmplacementViseeX.X = (lSizeMoinsCadre.Width - lTailleFinale.Width) / 2;
-         lEmplacementViseeX.Y = (lSizeMoinsCadre.Height - lTailleFinale.Height) / 2;
+         lEmplacementVisee.X = (lSizeMoinsCadre.Width - lTailleFinale.Width) / 2;
+         lEmplacementVisee.Y = (lSizeMoinsCadre.Height - lTailleFinale.Height) / 2;
 
          rectangleImage = new Rectangle(lEmplacementImg, tailleImage);
-         rectangleVisee = new Rectangle(lEmplacementViseeX, lTailleFinale);
+         rectangleVisee = new Rectangle(lEmplacementVisee, lTailleFinale);
       }
 
       private void DisplayVisee()

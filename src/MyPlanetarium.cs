@@ -414,7 +414,7 @@ namespace BrareLor
             double hauteur = 0;
             double azimut = 0;
 
-            cCalc.mCoordProjectionPlan(x, y, _AngleOrientationRad, out azimut, out hauteur);
+            cCalc.mCoordProjectionPlan(x, y, _AngleOrientationRad, out hauteur, out azimut);
         }
 
         protected override void Dispose(bool disposing)
@@ -452,7 +452,7 @@ namespace BrareLor
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.picCiel);
-            this.Name = "MySky";
+            this.Name = "MyPlanetarium";
             this.Size = new Size(623, 587);
             ((ISupportInitialize)(this.picCiel)).EndInit();
             this.ResumeLayout(false);

@@ -99,10 +99,8 @@ namespace BrareLor
 
             grdObjet.Columns.Add(cCommun.mCreerColonne("LibObjet", cT.Trans(1260,"Nom"), 138, DataGridViewContentAlignment.MiddleLeft));
             grdObjet.Columns.Add(cCommun.mCreerColonne("TypeObjet", cT.Trans(1010, "Type objet"), 130, DataGridViewContentAlignment.MiddleLeft));
-            DataGridViewColumn Col = cCommun.mCreerColonne("Magnitude", cT.Trans(1510, "Mag."), 60, DataGridViewContentAlignment.MiddleRight, "0.0");
-            grdObjet.Columns.Add(Col);
-            DataGridViewColumn colmagS = cCommun.mCreerColonne("MagnitudeSurface", cT.Trans(2660, "Mag.s."), 60, DataGridViewContentAlignment.MiddleRight, "0.0");
-            grdObjet.Columns.Add(colmagS);
+            grdObjet.Columns.Add(cCommun.mCreerColonne("Magnitude", cT.Trans(1510, "Mag."), 60, DataGridViewContentAlignment.MiddleRight, "0.0"));
+            grdObjet.Columns.Add(cCommun.mCreerColonne("MagnitudeSurface", cT.Trans(2660, "Mag.s."), 60, DataGridViewContentAlignment.MiddleRight, "0.0"));
             grdObjet.Columns.Add(cCommun.mCreerColonne("Constellation", cT.Trans(1020, "Constellation"), 130, DataGridViewContentAlignment.MiddleLeft));
             grdObjet.Columns.Add(cCommun.mCreerColonne("HauteurDeg", cT.Trans(1515, "Haut. (°)"), 60, DataGridViewContentAlignment.MiddleRight, "0.0"));
             grdObjet.Columns.Add(cCommun.mCreerColonne("AzimutDeg", cT.Trans(1135, "Az. (°)"), 60, DataGridViewContentAlignment.MiddleRight, "0.0"));

@@ -154,7 +154,7 @@ namespace BrareLor
          Point lEmplacementImg = new Point();
          Point lEmplacementVisee = new Point();
 
-         Size lSizeMoinsCadre = (Size)this.Size;
+         Size lSizeMoinsCadre = this.Size;
 
          float lFacteur = 1;
 
@@ -201,7 +201,7 @@ namespace BrareLor
          {
             // Grown by one pixel to cover the outer half of the 2 px pen before the background is
             // copied back over the old frame.
-            _OldRectangleVisee.Inflate(1, 1);
+            _OldRectangleVisee.Inflate(DEMILARGEURPEN, DEMILARGEURPEN);
             lG.DrawImage(_BmpFond, _OldRectangleVisee, _OldRectangleVisee, GraphicsUnit.Pixel);
 
             if (_TypeVisee == TypeVisee.Camera)

@@ -143,7 +143,7 @@ namespace BrareLor
                         // The label is measured with the smaller name font it is drawn with, so it
                         // is centred under the object.
                         SizeF szF = g.MeasureString(row.LibObjet, _FontNomObjet);
-                        g.DrawString(row.LibObjet, _FontNomObjet, Brushes.Yellow, (float)(ptC.X + 1 - szF.Width / 2), (float)(ptC.Y + 8));
+                        g.DrawString(row.LibObjet, _FontNomObjet, Brushes.Yellow, ptC.X + 1 - szF.Width / 2, ptC.Y + 8);
                     }
                     cDessin.mDessinerRond(g, ptC.X, ptC.Y, 5, myPen.Color);
                     g.DrawLine(myPen, ptC.X, ptC.Y - 8, ptC.X, ptC.Y + 8);
@@ -171,7 +171,7 @@ namespace BrareLor
             {
                 Point ptC = GetCoordonnees((double)drv["X"], (double)drv["Y"]);
                 SizeF szF = g.MeasureString(drv["LibOrientation"].ToString(), this.Font);
-                g.DrawString(drv["LibOrientation"].ToString(), this.Font, Brushes.LightBlue, (float)(ptC.X - szF.Width / 2), (float)(ptC.Y - szF.Height / 2));
+                g.DrawString(drv["LibOrientation"].ToString(), this.Font, Brushes.LightBlue, ptC.X - szF.Width / 2, ptC.Y - szF.Height / 2);
             }
         }
 
@@ -182,7 +182,7 @@ namespace BrareLor
                 DsPlanetarium.ConstellationRow row = (DsPlanetarium.ConstellationRow)drv.Row;
                 Point ptC = GetCoordonnees(row.X, row.Y);
                 SizeF szF = g.MeasureString(row.Constellation, this.Font);
-                g.DrawString(row.Constellation, this.Font, Brushes.LightGreen, (float)(ptC.X - szF.Width / 2), (float)(ptC.Y - szF.Height / 2));
+                g.DrawString(row.Constellation, this.Font, Brushes.LightGreen, ptC.X - szF.Width / 2, ptC.Y - szF.Height / 2);
             }
         }
 
@@ -289,7 +289,7 @@ namespace BrareLor
                     Point ptC = GetCoordonnees(row.X, row.Y);
                     g.FillEllipse(Brushes.Red, ptC.X - 6, ptC.Y - 6, 12, 12);
                     SizeF szF = g.MeasureString(row.LibPlanete, this.Font);
-                    g.DrawString(row.LibPlanete, this.Font, Brushes.Red, (float)(ptC.X + 10), (float)(ptC.Y - szF.Height / 2));
+                    g.DrawString(row.LibPlanete, this.Font, Brushes.Red, ptC.X + 10, ptC.Y - szF.Height / 2);
                 }
             }
 
@@ -349,14 +349,14 @@ namespace BrareLor
         private DataView GetViewNomConstellation()
         {
             DataView dv = new DataView(_DsPlanetarium.Constellation);
-            dv.RowFilter = String.Format("HauteurRad > 0");
+            dv.RowFilter = "HauteurRad > 0";
             return dv;
         }
 
         private DataView GetViewPlanet()
         {
             DataView dv = new DataView(_DsPlanetarium.Planete);
-            dv.RowFilter = String.Format("HauteurRad > 0");
+            dv.RowFilter = "HauteurRad > 0";
             return dv;
         }
 

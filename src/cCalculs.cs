@@ -150,7 +150,7 @@ namespace BrareLor
             {
                 focalTelescope_mm = Convert.ToInt32(multiplicateur * focalTelescope_mm);
                 // Example: 1000 / 200 gives F/5.
-                retour = (double)(focalTelescope_mm / (double)diametreTelescope_mm);
+                retour = focalTelescope_mm / (double)diametreTelescope_mm;
             }
 
             return retour;

@@ -244,7 +244,7 @@ namespace BrareLor
             foreach (DataRow dr in dtLettre.Rows)
             {
                 DsPlanetarium.LettreRow lettreRow = dsPlanetarium.Lettre.NewLettreRow();
-                lettreRow.AbrevLettre = dr["AbrevLettre"].ToString().Trim(); ;
+                lettreRow.AbrevLettre = dr["AbrevLettre"].ToString().Trim();
                 lettreRow.Lettre = dr["Lettre"].ToString().Trim();
                 lettreRow.LettreGrec = dr["LettreGrec"].ToString().Trim();
 

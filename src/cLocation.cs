@@ -39,11 +39,8 @@ namespace BrareLor
             // Coordinates are compared exactly, with no tolerance.
             bool B3 = left.pLongitudeRad == right.pLongitudeRad;
             bool B4 = left.pLatitudeRad == right.pLatitudeRad;
-            
-            if (B1 != false && B2 != false && B3 != false && B4 != false )
-                return true;
 
-            return false;
+            return B1 && B2 && B3 && B4;
         }
 
         public static bool operator !=(cLocation left, cLocation right)

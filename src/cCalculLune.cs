@@ -63,9 +63,9 @@ namespace BrareLor
 
             // fr is degrees per radian, so dividing by fr turns degrees into radians and
             // multiplying turns radians into degrees. d2rad is one full turn in radians.
-            const double fr = 57.29577951308232, d2rad = 2 * Math.PI;
+            const double fr = 180 / Math.PI, d2rad = 2 * Math.PI;
             // Sa is radians per arcsecond. It converts the nutation terms and dPsi to radians.
-            const double Sa = 4.84814e-06, Pi = 3.141592653589793;
+            const double Sa = 4.84814e-06;
 
             // Siècles depuis 1900 et depuis J2000
             T = (JJ - 2415020) / 36525;
@@ -1014,7 +1014,7 @@ namespace BrareLor
 
             // The radian values are kept next to the strings. Hours times π/12 gives radians; for
             // example, 6 h gives π/2.
-            lune.pADrad = ad * Pi / 12;
+            lune.pADrad = ad * Math.PI / 12;
             // Seconds of time are rounded to two decimals. The hour and minute fields are
             // truncated.
             lune.pAscensionHMS = Math.Truncate(ad) + "h" +
@@ -1029,8 +1029,8 @@ namespace BrareLor
             if (dec < 0) s = "-";
             else s = "+";
 
-            // Degrees back to radians, using the local Pi constant.
-            lune.pDecrad = dec * Pi / 180;
+            // Degrees back to radians.
+            lune.pDecrad = dec * Math.PI / 180;
             lune.pDeclinaisonDMS = s + Math.Truncate(decAbs) + "°" +
                 Math.Truncate(mn) + "'" + Math.Truncate(sec * 100 + 0.5) / 100.0 + "''";
 
@@ -1043,7 +1043,7 @@ namespace BrareLor
             double elong = cosE;
     
             // Brings a negative elongation back into 0 to π.
-            if (elong < 0) elong = elong + Pi;
+            if (elong < 0) elong = elong + Math.PI;
             // Phase angle in degrees: 180° minus the elongation, with a small correction that
             // depends on the lunar and solar anomalies. Example: at 90° elongation with both sines
             // zero, the phase angle is 180 - 90 - 0.1468 = 89.853°.
@@ -1054,9 +1054,9 @@ namespace BrareLor
 
             // West when the Moon's longitude is behind the Sun's by less than half a turn, or
             // ahead of it by more than half a turn. This handles the wrap at 0/2π. Both longitudes
-            // must be in radians for the Pi comparisons.
-            if ((LongLune < De2 && De2 - LongLune < Pi) ||
-                    (LongLune > De2 && LongLune - De2 > Pi))
+            // must be in radians for the comparisons with π.
+            if ((LongLune < De2 && De2 - LongLune < Math.PI) ||
+                    (LongLune > De2 && LongLune - De2 > Math.PI))
                     lune.pElongationString = "Ouest";
             else
                 lune.pElongationString = "Est";

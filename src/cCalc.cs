@@ -10,7 +10,7 @@ namespace BrareLor {
     /// </summary>
     public class cCalc {
         ///<summary>Degrés minutes secondes en degrés décimaux</summary>
-public static bool mDegreeMinuteToDegreeDecimaux(string degreeMinuteSeconde, out double degreeDecimal) {
+        public static bool mDegreeMinuteToDegreeDecimaux(string degreeMinuteSeconde, out double degreeDecimal) {
             var ciEnUS = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
             bool flgError = false;
             degreeDecimal = 0;
@@ -54,7 +54,7 @@ public static bool mDegreeMinuteToDegreeDecimaux(string degreeMinuteSeconde, out
         }
         ///<summary>heure décimale en 00:00</summary>
         ///<param name="heureDecimale">heure décimale en 00:00</param>
-public static string mHeureDecimalToHHMM(double heureDecimale) {
+        public static string mHeureDecimalToHHMM(double heureDecimale) {
             double heure = Math.Truncate(heureDecimale);
             // Rounding can give 60 minutes, which is carried into the hour: 1.999 becomes 02:00.
             double minutes = Math.Round((heureDecimale - heure) * 60);
@@ -151,7 +151,7 @@ public static string mHeureDecimalToHHMM(double heureDecimale) {
         
         }
         /// <summary>  Calcule l'heure sidérale en fonction de la date julienne</summary>
-public static double mHeureSiderale(double JJ) {
+        public static double mHeureSiderale(double JJ) {
             double T = (JJ - 2451545.0) / 36525;
             double secondes = 24110.54841 + 8640184.812866 * T + 0.093104 * Math.Pow(T, 2) - 0.0000062 * Math.Pow(T, 3);
             double heureSiderale = secondes / 3600;

@@ -33,7 +33,7 @@ namespace BrareLor
 
         public bool pAffichageNomConstellation { get { return _AffichageNomConstellation; } set { _AffichageNomConstellation = value; } }
         public bool pAffichageDessinConstellation { get { return _AffichageDessinConstellation; } set { _AffichageDessinConstellation = value; } }
-        public bool pAffichageNomObjet { get { return _AffichageObjetSeul; } set { _AffichageObjetSeul = value; } }
+        public bool pAffichageObjetSeul { get { return _AffichageObjetSeul; } set { _AffichageObjetSeul = value; } }
         public bool pAffichageAngleVision { get { return _AffichageAngleVision; } set { _AffichageAngleVision = value; } }
 
         Point _CentreImage = Point.Empty;
